@@ -69,7 +69,8 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
 			// 
 			// F_M_BIZANALYSISsqlCommand
 			// 
-			this.F_M_BIZANALYSISsqlCommand.CommandText = "";
+			this.F_M_BIZANALYSISsqlCommand.CommandText = "delete from [$DestinationDB$].[dbo].[F_M_BIZANALYSIS];\r\ninsert into [$DestinationD" +
+				"B$].[dbo].[F_M_BIZANALYSIS]\r\nselect * from [$SourceDB$].[dbo].[F_M_BIZANALYSIS]";
 			this.F_M_BIZANALYSISsqlCommand.Connection = this.destinationSqlConnection;
 
 		}

@@ -63,6 +63,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
 			container.Add(this);
 			InitializeComponent();
 
+			this.components = new Container();
 			this.components.Add(this.sourceSqlConnection);
 			this.components.Add(this.destinationSqlConnection);
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using SELROTEC.ACSystem.Fxn.FxnConvertFromFX3.Util;
+using SELROTEC.ACSystem.Fxn.Util;
 
 namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3 {
 
@@ -135,7 +135,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3 {
 
                 // BCP形式ならバックアップデータから、BAK形式なら直接コンバート用DBの作成を行う
                 if (ExistsBcpBackupFile(workDirectoryPath, clientCD)) {
-                    controlDataAccess.RestoreWorkDBForBcp(dataDir);
+                    controlDataAccess.RestoreWorkDBForBcp(workDirectoryPath);
                 } else {
 
                     /* V8.26.0: #24779 コンバート用DBのリストアを自動的に行う */

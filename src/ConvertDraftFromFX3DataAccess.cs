@@ -44,7 +44,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
         {
             // The connection string is assigned again on every call, so each run picks up the
             // current destination settings before opening.
-            this.destinationSqlConnection.ConnectionString = this.ConvertDBConnectionInfo.GetDestinationDBConnectionString();
+            this.destinationSqlConnection.ConnectionString = ConvertDBConnectionInfo.GetDestinationDBConnectionString();
             this.destinationSqlConnection.Open();
             try
             {
@@ -81,7 +81,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
         // 201304以降のデータのみを対象
         public void ExecConvertSince201304()
         {
-            this.destinationSqlConnection.ConnectionString = this.ConvertDBConnectionInfo.GetDestinationDBConnectionString();
+            this.destinationSqlConnection.ConnectionString = ConvertDBConnectionInfo.GetDestinationDBConnectionString();
             this.destinationSqlConnection.Open();
             try
             {

@@ -34,7 +34,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
         /// </summary>
         public void ExecConvert()
         {
-            this.destinationSqlConnection.ConnectionString = this.ConvertDBConnectionInfo.GetDestinationDBConnectionString();
+            this.destinationSqlConnection.ConnectionString = ConvertDBConnectionInfo.GetDestinationDBConnectionString();
             this.destinationSqlConnection.Open();
             try
             {

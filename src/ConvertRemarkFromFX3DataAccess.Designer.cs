@@ -43,7 +43,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
         {
             //接続設定
             this.destinationSqlConnection.ConnectionString =
-                this.ConvertDBConnectionInfo.GetDestinationDBConnectionString();
+                ConvertDBConnectionInfo.GetDestinationDBConnectionString();
 
             this.destinationSqlConnection.Open();
 

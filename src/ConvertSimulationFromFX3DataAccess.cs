@@ -87,7 +87,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3 {
         /// run there, and earlier steps are not undone in this method.
         /// </summary>
         public void ExecConvert() {
-            this.destinationSqlConnection.ConnectionString = base.ConvertDBConnectionInfo.GetDestinationDBConnectionString();
+            this.destinationSqlConnection.ConnectionString = ConvertDBConnectionInfo.GetDestinationDBConnectionString();
             this.destinationSqlConnection.Open();
             try {
                 this.OnConvertDisplay(string.Format("{0}", "F_M_SETTLESIMULATE"));

@@ -39,7 +39,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3 {
         /// expects all journal detail conversions to have run already, so this must run after them.
         /// </summary>
         public void ExecConvert() {
-            this.destinationSqlConnection.ConnectionString = base.ConvertDBConnectionInfo.GetDestinationDBConnectionString();
+            this.destinationSqlConnection.ConnectionString = ConvertDBConnectionInfo.GetDestinationDBConnectionString();
             this.destinationSqlConnection.Open();
             try {
                 this.OnConvertDisplay(string.Format("{0}", "F_S_BAL"));
@@ -63,7 +63,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3 {
         /// Del_F_S_MI. Both steps report under the same name, "F_S_MI".
         /// </summary>
         public void ExecConvertSince201304() {
-            this.destinationSqlConnection.ConnectionString = base.ConvertDBConnectionInfo.GetDestinationDBConnectionString();
+            this.destinationSqlConnection.ConnectionString = ConvertDBConnectionInfo.GetDestinationDBConnectionString();
             this.destinationSqlConnection.Open();
             try {
                 this.OnConvertDisplay(string.Format("{0}", "F_S_BAL"));
