@@ -141,18 +141,6 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3.ConvertBudgetFromFX3DataSetTab
 			set
 			{
 				this._connection = value;
-				if (this.Adapter.InsertCommand != null)
-				{
-					this.Adapter.InsertCommand.Connection = value;
-				}
-				if (this.Adapter.DeleteCommand != null)
-				{
-					this.Adapter.DeleteCommand.Connection = value;
-				}
-				if (this.Adapter.UpdateCommand != null)
-				{
-					this.Adapter.UpdateCommand.Connection = value;
-				}
 				for (int i = 0; i < this.CommandCollection.Length; i++)
 				{
 					if (this.CommandCollection[i] != null)
@@ -178,22 +166,6 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3.ConvertBudgetFromFX3DataSetTab
 			tableMapping.DataSetTable = "CPNYINFO";
 			tableMapping.ColumnMappings.Add("KMTBASTS_DAT", "KMTBASTS_DAT");
 			this._adapter.TableMappings.Add(tableMapping);
-			// CPNYINFO holds one row per company and has no key here; this adapter exposes no
-			// Update, and these commands exist so that SetBatchUpdateMode finds all three.
-			this._adapter.DeleteCommand = new SqlCommand();
-			this._adapter.DeleteCommand.Connection = this.Connection;
-			this._adapter.DeleteCommand.CommandText = "DELETE FROM CPNYINFO";
-			this._adapter.DeleteCommand.CommandType = CommandType.Text;
-			this._adapter.InsertCommand = new SqlCommand();
-			this._adapter.InsertCommand.Connection = this.Connection;
-			this._adapter.InsertCommand.CommandText = "INSERT INTO CPNYINFO (KMTBASTS_DAT) VALUES (@KMTBASTS_DAT)";
-			this._adapter.InsertCommand.CommandType = CommandType.Text;
-			this._adapter.InsertCommand.Parameters.Add(new SqlParameter("@KMTBASTS_DAT", SqlDbType.VarBinary, 0, ParameterDirection.Input, 0, 0, "KMTBASTS_DAT", DataRowVersion.Current, false, null, "", "", ""));
-			this._adapter.UpdateCommand = new SqlCommand();
-			this._adapter.UpdateCommand.Connection = this.Connection;
-			this._adapter.UpdateCommand.CommandText = "UPDATE CPNYINFO SET KMTBASTS_DAT = @KMTBASTS_DAT";
-			this._adapter.UpdateCommand.CommandType = CommandType.Text;
-			this._adapter.UpdateCommand.Parameters.Add(new SqlParameter("@KMTBASTS_DAT", SqlDbType.VarBinary, 0, ParameterDirection.Input, 0, 0, "KMTBASTS_DAT", DataRowVersion.Current, false, null, "", "", ""));
 		}
 
 		private void InitCommandCollection()
