@@ -63,6 +63,9 @@ namespace FxnConvertFromFX3.Tests
 			// The post-processing: the statuses BeforeConvert reset are back, and the client database is backed up.
 			Assert.Equal(new[] { "1100|0", "4100|1", "8100|0" }, Rows(SourceDB, "SELECT ITEMCD, ITMINFSTS FROM ITEMMSTR ORDER BY 1"));
 			Assert.True(File.Exists(Path.Combine(Root, "backup", "Fxn_0001.bak")));
+			// The fund-plan step: the slips carry the FX3 slips' ITMINFSTS (NULL when its update did not run).
+			Assert.Equal(Rows(SourceDB, "SELECT SLIPNO, ITMINFSTS FROM SWKDATA WHERE PROCYM >= 201304 ORDER BY 1"),
+				Rows(ClientDB, "SELECT NO_JOURSLIP, CAT_ITMINF FROM F_T_JOURSLIP ORDER BY 1"));
 		}
 
 		[Fact]
