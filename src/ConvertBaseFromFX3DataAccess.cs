@@ -120,12 +120,12 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
 			using (System.Data.SqlClient.SqlBulkCopy bulk = new SqlBulkCopy(this.destinationSqlConnection))
 			{
 				bulk.DestinationTableName = tableName;
-				// Resetting the connection string requires the connection to be closed; if it is
-				// already open, Open below throws.
-				this.destinationSqlConnection.ConnectionString = ConvertDBConnectionInfo.GetDestinationDBConnectionString();
-				this.destinationSqlConnection.Open();
 				try
 				{
+					// Resetting the connection string requires the connection to be closed; if it
+					// is already open, this throws and the finally below still closes the reader.
+					this.destinationSqlConnection.ConnectionString = ConvertDBConnectionInfo.GetDestinationDBConnectionString();
+					this.destinationSqlConnection.Open();
 					bulk.BulkCopyTimeout = ConvertDBConnectionInfo.GetSqlTimeout();
 					bulk.WriteToServer(reader);
 				}

@@ -59,9 +59,10 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3 {
         /// </summary>
         /// <param name="displayInfo"></param>
         public static void OnConvertControlDisplay(string displayInfo) {
-            if (_convertControlDisplay != null) {
+            var handler = _convertControlDisplay;
+            if (handler != null) {
                 // Sender is null because the event is static and there is no instance to pass.
-                _convertControlDisplay(null, new ConvertDisplayEventArgs(displayInfo));
+                handler(null, new ConvertDisplayEventArgs(displayInfo));
             }
         }
 
@@ -103,8 +104,9 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3 {
         /// <param name="displayCompanyCode"></param>
         /// <param name="displayCompanyName"></param>
         public static void OnConvertControlDisplayFx3CpnyName(string displayCompanyCode,string displayCompanyName) {
-            if (_convertControlDisplayFx3CpnyName != null) {
-                _convertControlDisplayFx3CpnyName(null, new DispCompanyNameEventArgs(displayCompanyCode, displayCompanyName));
+            var handler = _convertControlDisplayFx3CpnyName;
+            if (handler != null) {
+                handler(null, new DispCompanyNameEventArgs(displayCompanyCode, displayCompanyName));
             }
         }
 

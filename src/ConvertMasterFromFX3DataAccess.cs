@@ -32,11 +32,12 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
     {
       destinationSqlConnection.ConnectionString = ConvertDBConnectionInfo.GetDestinationDBConnectionString();
       destinationSqlConnection.Open();
-      sourceSqlConnection.ConnectionString = ConvertDBConnectionInfo.GetSourceDBConnectionString();
-      sourceSqlConnection.Open();
 
       try
       {
+        sourceSqlConnection.ConnectionString = ConvertDBConnectionInfo.GetSourceDBConnectionString();
+        sourceSqlConnection.Open();
+
         OnConvertDisplay(string.Format("{0}", "ITEMMSTR"));
         ExecuteSqlCommand(this.UpdateITEMMSTRSqlCommand);
 
