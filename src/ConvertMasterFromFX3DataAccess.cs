@@ -94,7 +94,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
         ExecuteSqlCommand(this.F_M_DEPGRCATSqlCommand);
 
         OnConvertDisplay(string.Format("{0}", "F_M_DEPGR"));
-        ExecuteSqlCommand(this.F_M_DEPGRQqlCommand);
+        ExecuteSqlCommand(this.F_M_DEPGRSqlCommand);
 
         OnConvertDisplay(string.Format("{0}", "F_R_DEP2DEPGR"));
         ExecuteSqlCommand(this.F_R_DEP2DEPGRCATSqlCommand);
@@ -481,7 +481,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
     private System.Data.SqlClient.SqlCommand F_M_NOTECSTMSqlCommand;
     private System.Data.SqlClient.SqlCommand F_M_DEPGRCATSqlCommand;
     private System.Data.SqlClient.SqlCommand F_M_DEPSqlCommand;
-    private System.Data.SqlClient.SqlCommand F_M_DEPGRQqlCommand;
+    private System.Data.SqlClient.SqlCommand F_M_DEPGRSqlCommand;
     private System.Data.SqlClient.SqlCommand F_R_DEP2DEPGRCATSqlCommand;
     private System.Data.SqlClient.SqlCommand F_R_DEP2DEPSqlCommand;
     private System.Data.SqlClient.SqlCommand F_M_CPNYSqlCommand;
@@ -563,7 +563,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
       this.F_M_NOTECSTMSqlCommand = new System.Data.SqlClient.SqlCommand();
       this.F_M_DEPGRCATSqlCommand = new System.Data.SqlClient.SqlCommand();
       this.F_M_DEPSqlCommand = new System.Data.SqlClient.SqlCommand();
-      this.F_M_DEPGRQqlCommand = new System.Data.SqlClient.SqlCommand();
+      this.F_M_DEPGRSqlCommand = new System.Data.SqlClient.SqlCommand();
       this.F_R_DEP2DEPGRCATSqlCommand = new System.Data.SqlClient.SqlCommand();
       this.F_R_DEP2DEPSqlCommand = new System.Data.SqlClient.SqlCommand();
       this.F_M_CPNYSqlCommand = new System.Data.SqlClient.SqlCommand();
@@ -694,10 +694,10 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
       this.F_M_DEPSqlCommand.CommandText = resources.GetString("F_M_DEPSqlCommand.CommandText");
       this.F_M_DEPSqlCommand.Connection = this.destinationSqlConnection;
       // 
-      // F_M_DEPGRQqlCommand
+      // F_M_DEPGRSqlCommand
       // 
-      this.F_M_DEPGRQqlCommand.CommandText = resources.GetString("F_M_DEPGRQqlCommand.CommandText");
-      this.F_M_DEPGRQqlCommand.Connection = this.destinationSqlConnection;
+      this.F_M_DEPGRSqlCommand.CommandText = resources.GetString("F_M_DEPGRSqlCommand.CommandText");
+      this.F_M_DEPGRSqlCommand.Connection = this.destinationSqlConnection;
       // 
       // F_R_DEP2DEPGRCATSqlCommand
       // 
