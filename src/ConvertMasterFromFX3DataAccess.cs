@@ -339,8 +339,8 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
       }
 
       Encoding encoding = System.Text.Encoding.GetEncoding("shift-jis");
-      string srtData = encoding.GetString(byteData);
-      string[] commaString = SELROTEC.ACLibrary.Text.SSStringUtils.Split(srtData, '\n');
+      string strData = encoding.GetString(byteData);
+      string[] commaString = SELROTEC.ACLibrary.Text.SSStringUtils.Split(strData, '\n');
 
       var Dataset = new ConvertMasterFromFX3DataSet();
 
@@ -355,19 +355,19 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
         string bin1 = SELROTEC.ACLibrary.Text.SSStringUtils.DeleteChar(data[4], '"'); // 借方合計
         bin1 = SELROTEC.ACLibrary.Text.SSStringUtils.DeleteChar(bin1, ',');
         decimal no1 = SELROTEC.ACLibrary.Text.SSStringChecker.IsNumeric(bin1) ? decimal.Parse(bin1) : 0;
-        int item1 = no1 == 0 ? 0 : 1;
+        int isAmnt1 = no1 == 0 ? 0 : 1;
 
         bin1 = SELROTEC.ACLibrary.Text.SSStringUtils.DeleteChar(data[5], '"'); // 貸方合計
         bin1 = SELROTEC.ACLibrary.Text.SSStringUtils.DeleteChar(bin1, ',');
         decimal no2 = SELROTEC.ACLibrary.Text.SSStringChecker.IsNumeric(bin1) ? decimal.Parse(bin1) : 0;
-        int item2 = no2 == 0 ? 0 : 1;
+        int isAmnt2 = no2 == 0 ? 0 : 1;
 
         // F_M_AUDTIMP登録
         Dataset.F_M_AUDTIMP.AddF_M_AUDTIMPRow(
           SELROTEC.ACLibrary.Text.SSStringUtils.CutSpace(SELROTEC.ACLibrary.Text.SSStringUtils.DeleteChar(data[1], '"')),
-          item1,
+          isAmnt1,
           no1,
-          item2,
+          isAmnt2,
           no2,
           i + 1,
           1,
@@ -378,21 +378,21 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
           2);
       }
 
-      using (var fMMonthlyTableAdapter = new FxnConvertFromFX3.ConvertMasterFromFX3DataSetTableAdapters.F_M_AUDTIMPTableAdapter())
+      using (var fMAudtimpTableAdapter = new FxnConvertFromFX3.ConvertMasterFromFX3DataSetTableAdapters.F_M_AUDTIMPTableAdapter())
       {
-        fMMonthlyTableAdapter.SetTableAdapterConnection(destinationSqlConnection);
-        fMMonthlyTableAdapter.SetCommandTimeout();
-        fMMonthlyTableAdapter.Update(Dataset.F_M_AUDTIMP);
+        fMAudtimpTableAdapter.SetTableAdapterConnection(destinationSqlConnection);
+        fMAudtimpTableAdapter.SetCommandTimeout();
+        fMAudtimpTableAdapter.Update(Dataset.F_M_AUDTIMP);
 
         foreach (var data in Dataset.F_M_AUDTIMP)
         {
-          fMMonthlyTableAdapter.InsertQueryF_M_AUDITACCT(
+          fMAudtimpTableAdapter.InsertQueryF_M_AUDITACCT(
             data.SEQ_AUDTIMP,
             data.SEQ_AUDTIMPACCT1,
             data.CD_ACCT1,
             data.POS_DISP1);
 
-          fMMonthlyTableAdapter.InsertQueryF_M_AUDITACCT(
+          fMAudtimpTableAdapter.InsertQueryF_M_AUDITACCT(
             data.SEQ_AUDTIMP,
             data.SEQ_AUDTIMPACCT2,
             data.CD_ACCT2,
@@ -411,8 +411,8 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
       }
 
       Encoding encoding = System.Text.Encoding.GetEncoding("shift-jis");
-      string srtData = encoding.GetString(byteData);
-      string[] commaString = SELROTEC.ACLibrary.Text.SSStringUtils.Split(srtData, '\n');
+      string strData = encoding.GetString(byteData);
+      string[] commaString = SELROTEC.ACLibrary.Text.SSStringUtils.Split(strData, '\n');
 
       var Dataset = new ConvertMasterFromFX3DataSet();
 
@@ -422,13 +422,13 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
         string[] data = SELROTEC.ACLibrary.Text.SSStringUtils.Split(commaString[i], ',');
 
         string kari = SELROTEC.ACLibrary.Text.SSStringUtils.CutSpace(SELROTEC.ACLibrary.Text.SSStringUtils.DeleteChar(data[2], '"')); // 月-累 ・・・　借方科目
-        int item1 = string.IsNullOrEmpty(kari) ? 0 : 1;
+        int isDebit = string.IsNullOrEmpty(kari) ? 0 : 1;
 
         string kash = SELROTEC.ACLibrary.Text.SSStringUtils.CutSpace(SELROTEC.ACLibrary.Text.SSStringUtils.DeleteChar(data[4], '"')); // 月-累 ・・・　貸方科目
-        int item2 = string.IsNullOrEmpty(kash) ? 0 : 1;
+        int isCredit = string.IsNullOrEmpty(kash) ? 0 : 1;
 
         // F_M_AUDTMONTHLY登録
-        Dataset.F_M_AUDTMONTHLY.AddF_M_AUDTMONTHLYRow(item1, kari, 0, string.Empty, item2, kash, 0, string.Empty, i + 1);
+        Dataset.F_M_AUDTMONTHLY.AddF_M_AUDTMONTHLYRow(isDebit, kari, 0, string.Empty, isCredit, kash, 0, string.Empty, i + 1);
       }
 
       using (var fMMonthlyTableAdapter = new FxnConvertFromFX3.ConvertMasterFromFX3DataSetTableAdapters.F_M_AUDTMONTHLYTableAdapter())
