@@ -3,8 +3,8 @@ using System.IO;
 using System.Configuration;
 
 using ACC = SELROTEC.ACSystem.ACCommon;
-using FN3 = SELROTEC.ACSystem.Fxn.Util;
-using FN4 = SELROTEC.ACSystem.Fxn.Client;
+using FxnUtil = SELROTEC.ACSystem.Fxn.Util;
+using FxnClient = SELROTEC.ACSystem.Fxn.Client;
 
 namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
 {
@@ -44,12 +44,12 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
 
 		private static string GetAdministratorID()
 		{
-			return FN3.CommonProtectedConfigSectionManager.GetProtectedConfigValue("administratorID");
+			return FxnUtil.CommonProtectedConfigSectionManager.GetProtectedConfigValue("administratorID");
 		}
 
 		private static string GetAdministratorPassword()
 		{
-			return FN3.CommonProtectedConfigSectionManager.GetProtectedConfigValue("administratorPassword");
+			return FxnUtil.CommonProtectedConfigSectionManager.GetProtectedConfigValue("administratorPassword");
 		}
 		#endregion
 
@@ -70,23 +70,23 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
 		public static string GetDestinationDBPath()
 		{
 			// Example: client code "001" gives the init data path combined with "Data001".
-			return System.IO.Path.Combine(FN3.CommonApplicationPathManager.GetClientInitDataPath(), string.Format("Data{0}",ConvertBaseFromFX3DataAccess.GetClientCD()));
+			return System.IO.Path.Combine(FxnUtil.CommonApplicationPathManager.GetClientInitDataPath(), string.Format("Data{0}",ConvertBaseFromFX3DataAccess.GetClientCD()));
 		}
 
 		public static string GetDestinationInitDBPath()
 		{
-			return FN3.CommonApplicationPathManager.GetClientInitDataPath();
+			return FxnUtil.CommonApplicationPathManager.GetClientInitDataPath();
 		}
 
 		public static string GetDestinationDBBackupPath()
 		{
-			return FN3.CommonApplicationPathManager.GetBackupDirLocalDrivePath();
+			return FxnUtil.CommonApplicationPathManager.GetBackupDirLocalDrivePath();
 		}
 
 		public static string GetSourceDBName()
 		{
 			//移行時
-			return TFXID + ConvertBaseFromFX3DataAccess.GetClientCD(); ;
+			return TFXID + ConvertBaseFromFX3DataAccess.GetClientCD();
 		}
 
 		public static string GetControlDBName()
@@ -190,11 +190,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
 
 		public static string GetMSSQLDemoDBPath()
 		{
-
-			string path = ConfigurationManager.AppSettings["ClientDB.DemoDBPath"];
-
-			return path;
-
+			return ConfigurationManager.AppSettings["ClientDB.DemoDBPath"];
 		}
 
 		public static string GetAccountOfficeCode()
@@ -207,11 +203,11 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
 			// handle that.
 			if (!userInf.Read(UserInfPath))
 			{
-				FN4.CustomMessageBox.ShowError(null,
-										 FN3.CommonResourceManager.Error0171.Message,
+				FxnClient.CustomMessageBox.ShowError(null,
+										 FxnUtil.CommonResourceManager.Error0171.Message,
 										 ACC.Windows.Forms.ACMessageDialogButtons.OK,
 										 ACC.Windows.Forms.ACMessageDialogButtons.OK,
-										 FN3.CommonResourceManager.Error0171.Code);
+										 FxnUtil.CommonResourceManager.Error0171.Code);
 				return string.Empty;
 			}
 
@@ -227,11 +223,11 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
 
 			if (!userInf.Read(UserInfPath))
 			{
-				FN4.CustomMessageBox.ShowError(null,
-										 FN3.CommonResourceManager.Error0171.Message,
+				FxnClient.CustomMessageBox.ShowError(null,
+										 FxnUtil.CommonResourceManager.Error0171.Message,
 										 ACC.Windows.Forms.ACMessageDialogButtons.OK,
 										 ACC.Windows.Forms.ACMessageDialogButtons.OK,
-										 FN3.CommonResourceManager.Error0171.Code);
+										 FxnUtil.CommonResourceManager.Error0171.Code);
 				return string.Empty;
 			}
 
