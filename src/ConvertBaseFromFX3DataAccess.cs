@@ -84,15 +84,13 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
 		{
 			// The text is rewritten in place, so a second call finds no placeholders left and runs
 			// the same resolved text.
-			string newCommandText = ReplaceSqlDBCommand(command.CommandText);
-			command.CommandText = newCommandText;
+			command.CommandText = ReplaceSqlDBCommand(command.CommandText);
 			return command.ExecuteNonQuery();
 		}
 
 		public int ExecuteCommonSqlCommand(System.Data.SqlClient.SqlCommand command)
 		{
-			string newCommandText = ReplaceCommonSqlDBCommand(command.CommandText);
-			command.CommandText = newCommandText;
+			command.CommandText = ReplaceCommonSqlDBCommand(command.CommandText);
 			return command.ExecuteNonQuery();
 		}
 
@@ -103,16 +101,14 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
 		/// <returns></returns>
 		public object ExecuteScalarCommand(System.Data.SqlClient.SqlCommand command)
 		{
-			string newCommandText = ReplaceSqlDBCommand(command.CommandText);
-			command.CommandText = newCommandText;
+			command.CommandText = ReplaceSqlDBCommand(command.CommandText);
 			return command.ExecuteScalar();
 		}
 
 
 		public void ExecuteBulkCopy(SqlCommand command, string tableName)
 		{
-			string newCommandText = ReplaceSqlDBCommand(command.CommandText);
-			command.CommandText = newCommandText;
+			command.CommandText = ReplaceSqlDBCommand(command.CommandText);
 
 			// The reader runs on the command's own connection, which must already be open; only
 			// the destination connection is opened here.

@@ -57,12 +57,9 @@ namespace SELROTEC.CSharp.Standard
 				PropertyInfo property = type.GetProperty(
 					FIELDNAME_COMMANDCOLLECTION,
 					BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
-				SqlCommand[] commandCollection =
-					(SqlCommand[])property.GetValue(
+				return (SqlCommand[])property.GetValue(
 					this,
 					null);
-
-				return commandCollection;
 			}
 		}
 
