@@ -188,7 +188,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_B_IMPBALDEPOSITsqlCommand.CommandText
-            this.F_B_IMPBALDEPOSITsqlCommand.CommandText = ((string)(resources.GetString("F_B_IMPBALDEPOSITsqlCommand.CommandText")));
+            this.F_B_IMPBALDEPOSITsqlCommand.CommandText = resources.GetString("F_B_IMPBALDEPOSITsqlCommand.CommandText");
             // F_B_IMPBALDEPOSITsqlCommand.Connection
             this.F_B_IMPBALDEPOSITsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -197,7 +197,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_B_IMPBALLOANsqlCommand.CommandText
-            this.F_B_IMPBALLOANsqlCommand.CommandText = ((string)(resources.GetString("F_B_IMPBALLOANsqlCommand.CommandText")));
+            this.F_B_IMPBALLOANsqlCommand.CommandText = resources.GetString("F_B_IMPBALLOANsqlCommand.CommandText");
             // F_B_IMPBALLOANsqlCommand.Connection
             this.F_B_IMPBALLOANsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -206,7 +206,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_M_MONTHLYCHECKREPORTsqlCommand.CommandText
-            this.F_M_MONTHLYCHECKREPORTsqlCommand.CommandText = ((string)(resources.GetString("F_M_MONTHLYCHECKREPORTsqlCommand.CommandText")));
+            this.F_M_MONTHLYCHECKREPORTsqlCommand.CommandText = resources.GetString("F_M_MONTHLYCHECKREPORTsqlCommand.CommandText");
             // F_M_MONTHLYCHECKREPORTsqlCommand.Connection
             this.F_M_MONTHLYCHECKREPORTsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -215,7 +215,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_M_MONTHLYCHECKMAINBALsqlCommand.CommandText
-            this.F_M_MONTHLYCHECKMAINBALsqlCommand.CommandText = ((string)(resources.GetString("F_M_MONTHLYCHECKMAINBALsqlCommand.CommandText")));
+            this.F_M_MONTHLYCHECKMAINBALsqlCommand.CommandText = resources.GetString("F_M_MONTHLYCHECKMAINBALsqlCommand.CommandText");
             // F_M_MONTHLYCHECKMAINBALsqlCommand.Connection
             this.F_M_MONTHLYCHECKMAINBALsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -224,7 +224,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_M_MONTHLYCHECKBALJOURsqlCommand.CommandText
-            this.F_M_MONTHLYCHECKBALJOURsqlCommand.CommandText = ((string)(resources.GetString("F_M_MONTHLYCHECKBALJOURsqlCommand.CommandText")));
+            this.F_M_MONTHLYCHECKBALJOURsqlCommand.CommandText = resources.GetString("F_M_MONTHLYCHECKBALJOURsqlCommand.CommandText");
             // F_M_MONTHLYCHECKBALJOURsqlCommand.Connection
             this.F_M_MONTHLYCHECKBALJOURsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -233,7 +233,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_T_JOURHSTR4AUDITsqlCommand.CommandText
-            this.F_T_JOURHSTR4AUDITsqlCommand.CommandText = ((string)(resources.GetString("F_T_JOURHSTR4AUDITsqlCommand.CommandText")));
+            this.F_T_JOURHSTR4AUDITsqlCommand.CommandText = resources.GetString("F_T_JOURHSTR4AUDITsqlCommand.CommandText");
             // F_T_JOURHSTR4AUDITsqlCommand.Connection
             this.F_T_JOURHSTR4AUDITsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -242,7 +242,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_M_MAINBALsqlCommand.CommandText
-            this.F_M_MAINBALsqlCommand.CommandText = ((string)(resources.GetString("F_M_MAINBALsqlCommand.CommandText")));
+            this.F_M_MAINBALsqlCommand.CommandText = resources.GetString("F_M_MAINBALsqlCommand.CommandText");
             // F_M_MAINBALsqlCommand.Connection
             this.F_M_MAINBALsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -251,7 +251,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_M_IMPBALsqlCommand.CommandText
-            this.F_M_IMPBALsqlCommand.CommandText = ((string)(resources.GetString("F_M_IMPBALsqlCommand.CommandText")));
+            this.F_M_IMPBALsqlCommand.CommandText = resources.GetString("F_M_IMPBALsqlCommand.CommandText");
             // F_M_IMPBALsqlCommand.Connection
             this.F_M_IMPBALsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -260,7 +260,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_M_IMPBALACCTsqlCommand.CommandText
-            this.F_M_IMPBALACCTsqlCommand.CommandText = ((string)(resources.GetString("F_M_IMPBALACCTsqlCommand.CommandText")));
+            this.F_M_IMPBALACCTsqlCommand.CommandText = resources.GetString("F_M_IMPBALACCTsqlCommand.CommandText");
             // F_M_IMPBALACCTsqlCommand.Connection
             this.F_M_IMPBALACCTsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -269,7 +269,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_M_IMPTRADEsqlCommand.CommandText
-            this.F_M_IMPTRADEsqlCommand.CommandText = ((string)(resources.GetString("F_M_IMPTRADEsqlCommand.CommandText")));
+            this.F_M_IMPTRADEsqlCommand.CommandText = resources.GetString("F_M_IMPTRADEsqlCommand.CommandText");
             // F_M_IMPTRADEsqlCommand.Connection
             this.F_M_IMPTRADEsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -278,7 +278,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_B_IMPBALRECEIVEPAYsqlCommand.CommandText
-            this.F_B_IMPBALRECEIVEPAYsqlCommand.CommandText = ((string)(resources.GetString("F_B_IMPBALRECEIVEPAYsqlCommand.CommandText")));
+            this.F_B_IMPBALRECEIVEPAYsqlCommand.CommandText = resources.GetString("F_B_IMPBALRECEIVEPAYsqlCommand.CommandText");
             // F_B_IMPBALRECEIVEPAYsqlCommand.Connection
             this.F_B_IMPBALRECEIVEPAYsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -287,7 +287,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_B_IMPBALLOANNOTEsqlCommand.CommandText
-            this.F_B_IMPBALLOANNOTEsqlCommand.CommandText = ((string)(resources.GetString("F_B_IMPBALLOANNOTEsqlCommand.CommandText")));
+            this.F_B_IMPBALLOANNOTEsqlCommand.CommandText = resources.GetString("F_B_IMPBALLOANNOTEsqlCommand.CommandText");
             // F_B_IMPBALLOANNOTEsqlCommand.Connection
             this.F_B_IMPBALLOANNOTEsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -296,7 +296,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_R_IMPBALDEPOSIT2JOURHEADsqlCommand.CommandText
-            this.F_R_IMPBALDEPOSIT2JOURHEADsqlCommand.CommandText = ((string)(resources.GetString("F_R_IMPBALDEPOSIT2JOURHEADsqlCommand.CommandText")));
+            this.F_R_IMPBALDEPOSIT2JOURHEADsqlCommand.CommandText = resources.GetString("F_R_IMPBALDEPOSIT2JOURHEADsqlCommand.CommandText");
             // F_R_IMPBALDEPOSIT2JOURHEADsqlCommand.Connection
             this.F_R_IMPBALDEPOSIT2JOURHEADsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -305,7 +305,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_R_IMPBALLOAN2JOURHEADsqlCommand.CommandText
-            this.F_R_IMPBALLOAN2JOURHEADsqlCommand.CommandText = ((string)(resources.GetString("F_R_IMPBALLOAN2JOURHEADsqlCommand.CommandText")));
+            this.F_R_IMPBALLOAN2JOURHEADsqlCommand.CommandText = resources.GetString("F_R_IMPBALLOAN2JOURHEADsqlCommand.CommandText");
             // F_R_IMPBALLOAN2JOURHEADsqlCommand.Connection
             this.F_R_IMPBALLOAN2JOURHEADsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -314,7 +314,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_M_MONTHLYCHECKIMPTRADEsqlCommand.CommandText
-            this.F_M_MONTHLYCHECKIMPTRADEsqlCommand.CommandText = ((string)(resources.GetString("F_M_MONTHLYCHECKIMPTRADEsqlCommand.CommandText")));
+            this.F_M_MONTHLYCHECKIMPTRADEsqlCommand.CommandText = resources.GetString("F_M_MONTHLYCHECKIMPTRADEsqlCommand.CommandText");
             // F_M_MONTHLYCHECKIMPTRADEsqlCommand.Connection
             this.F_M_MONTHLYCHECKIMPTRADEsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -323,7 +323,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_T_JOURHSTR4MONTHLYCHECKREPORTsqlCommand.CommandText
-            this.F_T_JOURHSTR4MONTHLYCHECKREPORTsqlCommand.CommandText = ((string)(resources.GetString("F_T_JOURHSTR4MONTHLYCHECKREPORTsqlCommand.CommandText")));
+            this.F_T_JOURHSTR4MONTHLYCHECKREPORTsqlCommand.CommandText = resources.GetString("F_T_JOURHSTR4MONTHLYCHECKREPORTsqlCommand.CommandText");
             // F_T_JOURHSTR4MONTHLYCHECKREPORTsqlCommand.Connection
             this.F_T_JOURHSTR4MONTHLYCHECKREPORTsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -332,7 +332,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_M_PRINTREPORTsqlCommand.CommandText
-            this.F_M_PRINTREPORTsqlCommand.CommandText = ((string)(resources.GetString("F_M_PRINTREPORTsqlCommand.CommandText")));
+            this.F_M_PRINTREPORTsqlCommand.CommandText = resources.GetString("F_M_PRINTREPORTsqlCommand.CommandText");
             // F_M_PRINTREPORTsqlCommand.Connection
             this.F_M_PRINTREPORTsqlCommand.Connection = this.destinationSqlConnection;
 
@@ -341,7 +341,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_M_MAINBALACCTsqlCommand.CommandText
-            this.F_M_MAINBALACCTsqlCommand.CommandText = ((string)(resources.GetString("F_M_MAINBALACCTsqlCommand.CommandText")));
+            this.F_M_MAINBALACCTsqlCommand.CommandText = resources.GetString("F_M_MAINBALACCTsqlCommand.CommandText");
             // F_M_MAINBALACCTsqlCommand.Connection
             this.F_M_MAINBALACCTsqlCommand.Connection = this.destinationSqlConnection;
 

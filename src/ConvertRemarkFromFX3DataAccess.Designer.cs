@@ -92,7 +92,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_M_PURASSETSqlCommand.CommandText
-            this.F_M_PURASSETSqlCommand.CommandText = ((string)(resources.GetString("F_M_PURASSETSqlCommand.CommandText")));
+            this.F_M_PURASSETSqlCommand.CommandText = resources.GetString("F_M_PURASSETSqlCommand.CommandText");
             // F_M_PURASSETSqlCommand.Connection
             this.F_M_PURASSETSqlCommand.Connection = this.destinationSqlConnection;
 
@@ -101,7 +101,7 @@ namespace SELROTEC.ACSystem.Fxn.FxnConvertFromFX3
             // 
 
             // F_M_ORGRMKSqlCommand.CommandText
-            this.F_M_ORGRMKSqlCommand.CommandText = ((string)(resources.GetString("F_M_ORGRMKSqlCommand.CommandText")));
+            this.F_M_ORGRMKSqlCommand.CommandText = resources.GetString("F_M_ORGRMKSqlCommand.CommandText");
             // F_M_ORGRMKSqlCommand.Connection
             this.F_M_ORGRMKSqlCommand.Connection = this.destinationSqlConnection;
 
